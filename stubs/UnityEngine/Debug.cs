@@ -1,0 +1,18 @@
+// Stand-in for Unity's Debug log: standard output and standard error. Not the engine.
+using System;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static void Log(object message)
+		{
+			Console.WriteLine(message);
+		}
+
+		public static void LogError(object message)
+		{
+			Console.Error.WriteLine(message);
+		}
+	}
+}
