@@ -105,8 +105,9 @@ class AssetBundleManager
 
 			// 要求データ
 			WWW www = new WWW(Uri.EscapeUriString(item.Url));
-			// The WWW is read immediately without waiting for completion; a null bundle leaves the
-			// package unregistered.
+			// The bundle is read once the download completes; a null bundle leaves the package
+			// unregistered.
+			while(!www.isDone) {}
 			if(www.assetBundle == null) {
 				return;
 			}

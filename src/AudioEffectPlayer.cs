@@ -96,10 +96,13 @@ public class AudioEffectPlayer : MonoBehaviour
 		if(_Instance == null) {
 			_Instance = FindObjectOfType(typeof(AudioEffectPlayer)) as AudioEffectPlayer;
 		}
-		// Falls back to a constructed instance when none exists in the scene; that instance has no
-		// AudioSource set.
+		// Falls back to a new object with its own AudioSource when none exists in the scene, started
+		// at once so that a Play call right after finds its clips.
 		if(_Instance == null) {
-			_Instance = new AudioEffectPlayer();
+			GameObject gameObject = new GameObject("AudioEffectPlayer");
+			gameObject.AddComponent<AudioSource>();
+			_Instance = gameObject.AddComponent<AudioEffectPlayer>();
+			_Instance.Start();
 		}
 		return _Instance;
 	}

@@ -112,6 +112,7 @@ public class AudioPlayer : MonoBehaviour
 			if(soundEffect != null) {
 				// フェード中は無視する
 				if(_Step != StepStatus.FadingIn && soundEffect.Sound == SoundEffectType.FADE_IN) {
+					_Audio.volume = 0.0f;
 					_Step = StepStatus.FadingIn;
 				}
 				else if(_Step != StepStatus.FadingOut && soundEffect.Sound == SoundEffectType.FADE_OUT) {

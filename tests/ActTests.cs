@@ -53,6 +53,9 @@ public class ActTests
 		ActJump jump = ActJump.Parse(new Dictionary<string, object> { { "act", "jump" }, { "to_sheet", "x" }, { "to_label", null } });
 		Assert.Equal(0, jump.ToSheet);
 		Assert.Null(jump.ToLabel);
+		ActFix fix = ActFix.Parse(new Dictionary<string, object> { { "act", "fix" }, { "origin", "LEFT" }, { "far", "BASE_L" } });
+		Assert.Equal(0f, fix.WidthScale);
+		Assert.Equal(0f, fix.HeightScale);
 	}
 
 	[Fact]

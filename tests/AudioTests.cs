@@ -91,6 +91,13 @@ public class AudioTests
 		player.PlayOnSelect();
 		Assert.Equal("se_03", source.clip.name);
 		Assert.True(source.isPlaying);
+
+		// A new scene without one: the scene change leaves the cached player behind, as Unity does.
+		typeof(AudioEffectPlayer).GetField("_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		SceneManager.LoadScene("Test");
+		AudioEffectPlayer.Singleton().SetConfig(BgmOn);
+		AudioEffectPlayer.Singleton().PlayOnGo();
+		Assert.Equal("se_01", AudioEffectPlayer.Singleton().GetComponent<AudioSource>().clip.name);
 	}
 
 	[Fact]

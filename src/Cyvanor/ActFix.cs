@@ -75,13 +75,12 @@ namespace Cyvanor
 			Far = Unit.EnumParse<FarType>(d, FAR_KEY);
 
 			float tmp = 0;
-			// Width and height keys are read without a presence check, so a table missing them
-			// throws here. A value that is not a number keeps the earlier scale.
-			if(float.TryParse(d[WIDTH_SCALE].ToString(), out tmp)) {
+			// A missing width or height key, or a value that is not a number, keeps the earlier scale.
+			if(float.TryParse(Unit.StringParse(d, WIDTH_SCALE), out tmp)) {
 				WidthScale = tmp;
 			}
 			tmp = 0;
-			if(float.TryParse(d[HEIGHT_SCALE].ToString(), out tmp)) {
+			if(float.TryParse(Unit.StringParse(d, HEIGHT_SCALE), out tmp)) {
 				HeightScale = tmp;
 			}
 

@@ -33,7 +33,7 @@ namespace Cyvanor
 			}
 
 			ActMove a = new ActMove();
-			// Shares the fix rules, so a move also needs origin, far and both scale keys.
+			// Shares the fix rules, so a move also needs origin and far.
 			if(!a.Retrieve(d)) {
 				return null;
 			}

@@ -32,7 +32,7 @@ namespace Cyvanor
 			}
 
 			ActShake a = new ActShake();
-			// Shares the fix rules, so a shake also needs origin, far and both scale keys.
+			// Shares the fix rules, so a shake also needs origin and far.
 			if(!a.Retrieve(d)) {
 				return null;
 			}

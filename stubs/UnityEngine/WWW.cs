@@ -1,9 +1,10 @@
-// Stand-ins for Unity's WWW and AssetBundle. Here a WWW reads a file URL at once, and a bundle file
-// is a zip archive whose entries are its assets. Not the engine.
+// Stand-ins for Unity's WWW and AssetBundle. Here a WWW reads a file URL in the background, and a
+// bundle file is a zip archive whose entries are its assets. Not the engine.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -16,15 +17,23 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			const string scheme = "file://";
-			if(url.StartsWith(scheme)) {
-				assetBundle = AssetBundle.LoadFromFile(Uri.UnescapeDataString(url.Substring(scheme.Length)));
-			}
+			_Download = Task.Run(() => url.StartsWith(scheme) ? AssetBundle.LoadFromFile(Uri.UnescapeDataString(url.Substring(scheme.Length))) : null);
+		}
+
+		Task<AssetBundle> _Download;
+
+		public bool isDone
+		{
+			get { return _Download.IsCompleted; }
 		}
 
 		/// <summary>
-		/// Null when the file is missing or is no bundle.
+		/// Null until the download is done, and when the file is missing or is no bundle.
 		/// </summary>
-		public AssetBundle assetBundle { get; private set; }
+		public AssetBundle assetBundle
+		{
+			get { return isDone ? _Download.Result : null; }
+		}
 	}
 
 	public class AssetBundle : Object
