@@ -92,7 +92,8 @@ public class AudioTests
 		Assert.Equal("se_03", source.clip.name);
 		Assert.True(source.isPlaying);
 
-		// A new scene without one: the scene change leaves the cached player behind, as Unity does.
+		// A new scene without one: in Unity the scene change destroys the cached player, which then
+		// compares null, so the cache is cleared here.
 		typeof(AudioEffectPlayer).GetField("_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		SceneManager.LoadScene("Test");
 		AudioEffectPlayer.Singleton().SetConfig(BgmOn);
