@@ -468,8 +468,7 @@ namespace Cyvanor
             if (bgmName != null)
             {
                 string mode = ParseString(node, "text_voice_change_mode");
-                ArticleSound sound1 = new ArticleSound { Name = bgmName };
-                ArticleSound sound = sound1;
+                ArticleSound sound = new ArticleSound { Name = bgmName };
                 // Voice/BGM goes on the back sound channel and SE on the front one, so the two can
                 // play together.
                 sound.UnitsAdd(new ActFar { Far = TinyFarType.BACK });
@@ -482,8 +481,7 @@ namespace Cyvanor
             string seName = ParseString(node, "text_SE");
             if (seName != null)
             {
-                ArticleSound sound1 = new ArticleSound { Name = seName };
-                ArticleSound sound = sound1;
+                ArticleSound sound = new ArticleSound { Name = seName };
                 sound.UnitsAdd(new ActFar { Far = TinyFarType.FRONT });
                 block.UnitsAdd(sound);
             }
@@ -494,8 +492,7 @@ namespace Cyvanor
             string movieName = ParseString(node, "text_movie");
             if (movieName != null)
             {
-                ArticleMovie am1 = new ArticleMovie { Name = movieName };
-                ArticleMovie movie = am1;
+                ArticleMovie movie = new ArticleMovie { Name = movieName };
                 block.UnitsAdd(movie);
             }
         }
@@ -516,8 +513,7 @@ namespace Cyvanor
                     // no unit.
                     if (camera.Units.Count > 0)
                     {
-                        ArticlePiece effect1 = new ArticlePiece();
-                        ArticlePiece effect = effect1;
+                        ArticlePiece effect = new ArticlePiece();
                         effect.UnitsAdd(camera);
                         block.UnitsAdd(effect);
                     }
@@ -541,8 +537,7 @@ namespace Cyvanor
             else
             {
                 // カメラエフェクト後
-                ArticlePiece cameraAfter1 = new ArticlePiece { Label = block.Label + ".after" };
-                var cameraAfter = cameraAfter1;
+                ArticlePiece cameraAfter = new ArticlePiece { Label = block.Label + ".after" };
                 if (blind != null)
                 {
                     ArticleCamera cameraA = new ArticleCamera();
@@ -559,8 +554,7 @@ namespace Cyvanor
                 }
 
                 // 終了
-                ArticlePiece end1 = new ArticlePiece { Label = block.Label + ".end" };
-                var end = end1;
+                ArticlePiece end = new ArticlePiece { Label = block.Label + ".end" };
                 string jump = ParseString(node, "text_end");
                 // Only "YES" ends the story here. An empty ".end" piece is never added.
                 if (jump == "YES") { end.UnitsAdd(new ActJump { Switch = SwitchType.END }); }
@@ -578,8 +572,7 @@ namespace Cyvanor
             // shake settings are ignored.
             if (textMode == "FULL")
             {
-                ArticlePiece label1 = new ArticlePiece { Label = block.Label + ".full" };
-                ArticlePiece label = label1;
+                ArticlePiece label = new ArticlePiece { Label = block.Label + ".full" };
                 block.UnitsAdd(label);
                 return;
             }
@@ -599,8 +592,7 @@ namespace Cyvanor
             var lines = text.Split(new[] { "[NEXT]" }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < lines.Length; i++)
             {
-                ArticlePiece line1 = new ArticlePiece { Label = block.Label + ".l" + i };
-                var line = line1;
+                ArticlePiece line = new ArticlePiece { Label = block.Label + ".l" + i };
                 var at = MakeArticleText(lines[i]);
                 if (enableEffect)
                 {
@@ -681,7 +673,7 @@ namespace Cyvanor
                 if (speed == "FAST") { mod.Speed = 3f; }
                 else if (speed == "SLOW") { mod.Speed = 0.1f; }
                 else { mod.Speed = 1f; }
-                mod.Size = 1;
+                mod.Size = DropSize;
             }
             else if (pt == ParticleType.SMOKE)
             {
