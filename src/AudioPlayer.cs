@@ -108,7 +108,7 @@ public class AudioPlayer : MonoBehaviour
 			Load(sound);
 
 			// Fade in/out処理
-			ActEffect soundEffect = sound.Search<ActEffect>() as ActEffect;
+			ActEffect soundEffect = sound.Search<ActEffect>();
 			if(soundEffect != null) {
 				// フェード中は無視する
 				if(_Step != StepStatus.FadingIn && soundEffect.Sound == SoundEffectType.FADE_IN) {

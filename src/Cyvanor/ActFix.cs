@@ -79,7 +79,6 @@ namespace Cyvanor
 			if(float.TryParse(Unit.StringParse(d, WIDTH_SCALE), out tmp)) {
 				WidthScale = tmp;
 			}
-			tmp = 0;
 			if(float.TryParse(Unit.StringParse(d, HEIGHT_SCALE), out tmp)) {
 				HeightScale = tmp;
 			}
