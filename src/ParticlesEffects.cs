@@ -28,21 +28,21 @@ class SmokeEffect : BaseParticleEffect {
     /// particle type returns false and leaves any running layer untouched, so one command can be
     /// offered to both effects.
     /// </summary>
-    public override bool On(Texture t, ActParticles drop) {
-        if (t == null || drop == null) {
+    public override bool On(Texture t, ActParticles particles) {
+        if (t == null || particles == null) {
             this.Off();
             return false;
         }
-        if (drop.Type != ParticleType.SMOKE) {
+        if (particles.Type != ParticleType.SMOKE) {
             return false;
         }
         this.ParticleTexture = t;
-        this.Speed = drop.Speed;
-        this.Volume = drop.Volume;
-        this.Size = drop.Size;
+        this.Speed = particles.Speed;
+        this.Volume = particles.Volume;
+        this.Size = particles.Size;
         // Exactly one layer stays active: FRONT shows the front object, and any other Far value
         // falls through to the back object.
-        if (drop.Far == TinyFarType.FRONT) {
+        if (particles.Far == TinyFarType.FRONT) {
             this.FrontObject.gameObject.SetActive(true);
             this.BackObject.gameObject.SetActive(false);
         }
@@ -69,19 +69,19 @@ class SparkEffect : BaseParticleEffect {
         this.Off();
     }
 
-    public override bool On(Texture t, ActParticles drop) {
-        if (t == null || drop == null) {
+    public override bool On(Texture t, ActParticles particles) {
+        if (t == null || particles == null) {
             this.Off();
             return false;
         }
-        if (drop.Type != ParticleType.SPARK) {
+        if (particles.Type != ParticleType.SPARK) {
             return false;
         }
         this.ParticleTexture = t;
-        this.Speed = drop.Speed;
-        this.Volume = drop.Volume;
-        this.Size = drop.Size;
-        if (drop.Far == TinyFarType.FRONT) {
+        this.Speed = particles.Speed;
+        this.Volume = particles.Volume;
+        this.Size = particles.Size;
+        if (particles.Far == TinyFarType.FRONT) {
             this.FrontObject.gameObject.SetActive(true);
             this.BackObject.gameObject.SetActive(false);
         }
