@@ -6,15 +6,15 @@ public enum VLCgiParams {
         /// </summary>
         maintenance_flag=0, // メンテナンスフラグ
         update_flag,        // アップデートフラグ
-        /// <summary>
-        /// from is a contextual keyword in C#, so it is valid as a member name here.
-        /// </summary>
         ada,                // ADA
         /// <summary>
         /// This is a distinct member from apl_ver below, with its own number. The two are not
         /// interchangeable.
         /// </summary>
         appver,             // アプリバージョン
+        /// <summary>
+        /// from is a contextual keyword in C#, so it is valid as a member name here.
+        /// </summary>
         from,               // 移動後表示画面
         dlap_uid,           // 個体識別のためのUUID
         contents_id,        // コンテンツ種類
